@@ -68,12 +68,12 @@ namespace BELMEVEL.Analytics
 				//First convert the string to a Byte Array;
 				MemoryStream stream = new MemoryStream();
 				CryptoStream cryptStream = new CryptoStream(stream,CryptoTransform,CryptoStreamMode.Write);
-				byte[] input = Encoding.Default.GetBytes(Text);
+				byte[] input = Encoding.GetEncoding(28591).GetBytes(Text);
 				//Beat the hell out of the Byte Array
 				cryptStream.Write(input, 0, input.Length);
 				cryptStream.FlushFinalBlock();
 				//Go back to string
-				string returnValue = Encoding.Default.GetString(stream.ToArray());
+				string returnValue = Encoding.GetEncoding(28591).GetString(stream.ToArray());
 				return returnValue;
 			}
 			catch
@@ -171,7 +171,7 @@ namespace BELMEVEL.Analytics
 				tripleDes.IV = BELMEVELKeys.SYSDESIV;
 
 				TrippleDESDocumentEncryption docEncrypt = new TrippleDESDocumentEncryption(xmldoc,tripleDes);
-				docEncrypt.Encrypt(xmldoc.FirstChild.Name);
+				docEncrypt.Encrypt(xmldoc.DocumentElement.Name);
 				return docEncrypt.Doc;
 		}
 

@@ -477,7 +477,7 @@ namespace BELMEVEL.Analytics
 
                 if (sValue.StartsWith("<![CDATA["))
                 {
-                    returnVal = sValue.Substring(sValue.LastIndexOf('[') + 1, sValue.Length - 12);
+                    returnVal = sValue.Substring(9, sValue.Length - 12);
                 }
 
                 return returnVal;
