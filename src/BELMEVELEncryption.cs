@@ -104,7 +104,7 @@ namespace BELMEVEL.Analytics
 
 					TrippleDESDocumentEncryption docEncrypt = new TrippleDESDocumentEncryption(doc,tripleDes);
 					docEncrypt.Encrypt("BelmevelSecrets");
-					XmlNodeList xNodes = docEncrypt.DocValue.GetElementsByTagName("CipherValue");
+					XmlNodeList xNodes = docEncrypt.Doc.GetElementsByTagName("CipherValue");
 					return xNodes.Item(0).InnerXml;
 				}
 				else
@@ -146,7 +146,7 @@ namespace BELMEVEL.Analytics
 				try
 				{
 					docEncrypt.Decrypt();
-					return docEncrypt.DocValue.SelectSingleNode("BelmevelSecrets").InnerXml;
+					return docEncrypt.Doc.SelectSingleNode("BelmevelSecrets").InnerXml;
 				}
 				catch(Exception ex)
 				{

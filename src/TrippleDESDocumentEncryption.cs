@@ -17,14 +17,6 @@ namespace BELMEVEL.Analytics
         public XmlDocument Doc { get; private set; }
 
         /// <summary>
-        /// Gets the document that is encrypted or decrypted
-        /// </summary>
-        public XmlDocument DocValue
-        {
-            get { return Doc; }
-        }
-
-        /// <summary>
         /// Initializes a new instance of the <see cref="TrippleDESDocumentEncryption"/> class.
         /// </summary>
         public TrippleDESDocumentEncryption(XmlDocument doc, TripleDES key)
