@@ -89,7 +89,7 @@ namespace BELMEVEL.Analytics
 
                 if (UseWebService)
                 {
-                    retVal = string.Format("{0}://{1}:{2}/BELMEVEL/Analytics/AnalyticsDb", ConnectionMethodStr, ServerName, BusinessPort); ;
+                    retVal = string.Format("{0}://{1}:{2}/BELMEVEL/Analytics/AnalyticsDb", ConnectionMethodStr, ServerName, BusinessPort);
                 }
 
                 return retVal;

@@ -73,8 +73,7 @@ namespace BELMEVEL.Analytics
 				cryptStream.Write(input, 0, input.Length);
 				cryptStream.FlushFinalBlock();
 				//Go back to string
-				string returnValue = Encoding.GetEncoding(28591).GetString(stream.ToArray());
-				return returnValue;
+				return Encoding.GetEncoding(28591).GetString(stream.ToArray());
 			}
 			catch
 			{

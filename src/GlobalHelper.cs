@@ -26,7 +26,6 @@ namespace BELMEVEL.Analytics
                 {
                     BELMEVELEncryption analyticsEncryption = new BELMEVELEncryption();
                     returnVal = analyticsEncryption.DecryptString(InputString);
-                    analyticsEncryption = null;
                 }
 
                 return returnVal;
@@ -50,11 +49,8 @@ namespace BELMEVEL.Analytics
             string methodName = "DecryptXMLString";
             try
             {
-                string returnVal = string.Empty;
                 BELMEVELEncryption analyticsEncryption = new BELMEVELEncryption();
-                returnVal = analyticsEncryption.DecryptXMLString(sXml);
-
-                return returnVal;
+                return analyticsEncryption.DecryptXMLString(sXml);
             }
             catch (Exception ex)
             {
@@ -79,7 +75,6 @@ namespace BELMEVEL.Analytics
                 {
                     BELMEVELEncryption analyticsEncryption = new BELMEVELEncryption();
                     returnVal = analyticsEncryption.EncryptString(InputString);
-                    analyticsEncryption = null;
                 }
 
                 return returnVal;
@@ -280,7 +275,7 @@ namespace BELMEVEL.Analytics
                             sb.AppendLine(string.Format("  Filter_Site = {0} AND", siteId));
                             sb.AppendLine(string.Format("  Filter_Company = {0} AND", coId));
                             sb.AppendLine(string.Format("  Filter_Table = '{0}' AND", EscapeSqlLiteral(stgTable)));
-                            sb.Append(string.Format("  CAST(Filter_Value AS BIGINT) < @TimeStampInt"));
+                            sb.Append("  CAST(Filter_Value AS BIGINT) < @TimeStampInt");
                         }
                         break;
                     case ScriptType.DeleteTempRecords: // 9
